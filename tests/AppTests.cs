@@ -49,14 +49,14 @@ public class AppTests : IDisposable
     {
         const string list = "/api/Order/GetAllList?requireTotalCount=true";
         var paid = await Get(list + "&filter=[[\"State\",\"=\",\"已付款\"]]");
-        Assert.Equal(["已付款", "已付款"], Texts(paid.GetProperty("data"), "State"));
+        Assert.Equal(["已付款", "已付款", "已付款"], Texts(paid.GetProperty("data"), "State"));
         var search = await Get(list + "&filter=[[\"Orderer\",\"contains\",\"林\"],\"or\",[\"Total\",\"=\",\"22400\"]]");
-        Assert.Equal(["2", "3", "6"], Texts(search.GetProperty("data"), "Id"));
-        var not = await Get(list + "&filter=[\"!\",[[\"State\",\"=\",\"已付款\"],\"or\",[\"CreationTime\",\"<\",\"2026/11/03 00:00:00\"]]]");
-        Assert.Equal(["3", "4", "5", "6"], Texts(not.GetProperty("data"), "Id"));
+        Assert.Equal(["2", "3", "6", "9", "12"], Texts(search.GetProperty("data"), "Id"));
+        var not = await Get(list + "&filter=[\"!\",[[\"State\",\"=\",\"已付款\"],\"or\",[\"CreationTime\",\"<\",\"2026/11/08 00:00:00\"]]]");
+        Assert.Equal(["8", "10", "11", "12"], Texts(not.GetProperty("data"), "Id"));
         var page = await Get(list + "&skip=2&take=2&sort=[{\"selector\":\"Total\",\"desc\":true},{\"selector\":\"Id\",\"desc\":false}]");
-        Assert.Equal(7, page.GetProperty("totalCount").GetInt32());
-        Assert.Equal(["2", "5"], Texts(page.GetProperty("data"), "Id"));
+        Assert.Equal(12, page.GetProperty("totalCount").GetInt32());
+        Assert.Equal(["9", "12"], Texts(page.GetProperty("data"), "Id"));
     }
 
     [Fact]
@@ -87,7 +87,7 @@ public class AppTests : IDisposable
     {
         var html = WebUtility.HtmlDecode(await client.GetStringAsync("/Remort/R001"));
         Assert.Contains("訂單編號 2", html);
-        Assert.Contains("訂單編號 7", html);
+        Assert.Contains("訂單編號 9", html);
         Assert.DoesNotContain("訂單編號 1<", html);
         Assert.Contains("<td>淋浴龍頭</td><td>銀色</td><td>2</td>", html);
     }

@@ -1,28 +1,20 @@
 using IxdaBex.Coker.Application.Shared.Dto.Article;
+using IxdaBex.Coker.Application.Shared.Dto.Order;
 using IxdaBex.Zalsatia.Core;
 using Microsoft.EntityFrameworkCore;
 
 namespace IxdaBex.Coker.Core;
 
-public class OrderHeader
+public class OrderHeader : OrderHeaderGetAllListDto
 {
-    public int Id { get; set; }
-    public string MemberId { get; set; }
-    public DateTime CreationTime { get; set; }
-    public string Orderer { get; set; }
     public string OrdererEmail { get; set; }
     public string OrdererCellphone { get; set; }
     public string OrdererTelphone { get; set; }
     public string Recipient { get; set; }
     public string RecipientCellphone { get; set; }
     public string RecipientTelphone { get; set; }
-    public string RecipientAddress { get; set; }
-    public string Shipping { get; set; }
-    public string Payment { get; set; }
-    public string State { get; set; }
     public int Subtotal { get; set; }
     public int Freight { get; set; }
-    public int Total { get; set; }
     /// <summary>same: to the recipient; company: with title and uniform id.</summary>
     public string InvoiceType { get; set; }
     public string InvoiceRecipient { get; set; }
@@ -70,8 +62,9 @@ public static class Seed
     {
         string[] states = ["待付款", "已付款", "已出貨", "已取消", "付款失敗", "已退款", "已付款"];
         string[] names = ["王小明", "林美華", "陳大文", "張雅婷", "李志強", "黃淑芬", "吳建宏"];
-        for (var i = 0; i < states.Length; i++)
+        for (var i = 0; i < 12; i++)
         {
+            var state = states[i % states.Length];
             var items = new List<OrderItem>
             {
                 new() { ImagePath = "/upload/logo.png", Title = "智慧馬桶座", Spec = "白色", Describe = "瞬熱式", Price = 12800, Quantity = 1 },
@@ -81,13 +74,13 @@ public static class Seed
             db.Orders.Add(new OrderHeader
             {
                 MemberId = $"M{1001 + i}", CreationTime = new DateTime(2026, 11, 1 + i, 10 + i, 0, 0),
-                Orderer = names[i], OrdererEmail = $"member{1001 + i}@example.com", OrdererCellphone = $"0912-00000{i}", OrdererTelphone = "02-2700-0000",
-                Recipient = names[(i + 1) % names.Length], RecipientCellphone = $"0988-00000{i}", RecipientTelphone = "04-2200-0000",
+                Orderer = names[i % names.Length], OrdererEmail = $"member{1001 + i}@example.com", OrdererCellphone = $"0912-0000{i:D2}", OrdererTelphone = "02-2700-0000",
+                Recipient = names[(i + 1) % names.Length], RecipientCellphone = $"0988-0000{i:D2}", RecipientTelphone = "04-2200-0000",
                 RecipientAddress = $"台北市信義區松仁路{i + 1}號", Shipping = i % 2 == 0 ? "宅配" : "超商取貨", Payment = i % 2 == 0 ? "信用卡" : "ATM轉帳",
-                State = states[i], Subtotal = subtotal, Freight = subtotal >= 8000 ? 0 : 150, Total = subtotal + (subtotal >= 8000 ? 0 : 150),
+                State = state, Subtotal = subtotal, Freight = subtotal >= 8000 ? 0 : 150, Total = subtotal + (subtotal >= 8000 ? 0 : 150),
                 InvoiceType = i % 2 == 0 ? "same" : "company", InvoiceRecipient = "同收件人", InvoiceTitle = "艾克斯股份有限公司", UniformId = "12345675",
                 InvoiceAddress = $"台北市信義區松仁路{i + 1}號", Notes = i == 0 ? "請於平日送達" : "",
-                Message = states[i] switch { "付款失敗" => "信用卡授權失敗（餘額不足）", "已退款" => "退款已於 2026/11/20 完成", _ => "" },
+                Message = state switch { "付款失敗" => "信用卡授權失敗（餘額不足）", "已退款" => "退款已於 2026/11/20 完成", _ => "" },
                 Items = items,
             });
         }

@@ -4,6 +4,7 @@ $(async function () {
     const store = key => JSON.parse(localStorage.getItem(key) || "[]");
     const keep = (key, value) => localStorage.setItem(key, JSON.stringify(value));
     const money = v => "$" + v.toLocaleString();
+    const byPopular = (a, b) => b.popular - a.popular;
     let tag = "", sort = null, priceAsc = true, low = null, high = null, chosen;
 
     const swiper = (id, name, extra) => new Swiper(`${id} .swiper`, {
@@ -31,7 +32,7 @@ $(async function () {
 
     function render() {
         let list = products.filter(p => (!tag || p.tags.split(",").includes(tag)) && (low == null || p.price >= low) && (high == null || p.price <= high));
-        if (sort == "hot") list.sort((a, b) => b.popular - a.popular);
+        if (sort == "hot") list.sort(byPopular);
         if (sort == "price") list.sort((a, b) => priceAsc ? a.price - b.price : b.price - a.price);
         $("#Filter .total span").text(list.length);
         const fill = (id, items) => {
@@ -40,7 +41,7 @@ $(async function () {
             sliders[id].slideTo(0);
         };
         fill("#GuessYouLikeSwiper", list);
-        fill("#HotProductsSwiper", [...list].sort((a, b) => b.popular - a.popular));
+        fill("#HotProductsSwiper", [...list].sort(byPopular));
         fill("#RelatedProductsSwiper", [...list].sort((a, b) => b.creationTime.localeCompare(a.creationTime)));
         $(".tag_category li").each(function () { $(this).toggleClass("active", $(this).data("tag") == tag); });
     }

@@ -55,7 +55,7 @@ public class CokerDbContext(DbContextOptions<CokerDbContext> options) : DbContex
     public DbSet<Product> Products { get; set; }
 }
 
-/// <summary>No job creates orders or products: this fills an empty database.</summary>
+/// <summary>Nothing in the program creates orders or products: this fills an empty database.</summary>
 public static class Seed
 {
     public static void Fill(CokerDbContext db)
